@@ -1,0 +1,115 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class menu_panel : MonoBehaviour
+{
+	public int pixelWidth;
+	public int pixelHeight;
+
+	public int xOffset;
+	public int yOffset;
+
+	public common common;
+
+	public bool init;
+
+	public Texture image;
+
+	public virtual float getRelativePanelWidth()
+	{
+		return 0.8f;
+	}
+
+	public virtual float getRelativePanelHeight()
+	{
+		return 0.8f;
+	}
+
+	public virtual float getRelativeYOffset()
+	{
+		return 0.1f;
+	}
+
+	public virtual float getRelativeXOffset()
+	{
+		return 0.1f;
+	}
+
+	public virtual int getPixelWidth()
+	{
+		return pixelWidth;
+	}
+
+	public virtual int getPixelHeight()
+	{
+		return pixelHeight;
+	}
+
+	public virtual int getXOffset()
+	{
+		return xOffset;
+	}
+
+	public virtual int getYOffset()
+	{
+		return yOffset;
+	}
+
+	public virtual void initIFN()
+	{
+		if (!this.common)
+		{
+			GameObject obj = GameObject.Find("Common");
+			Component c = obj.GetComponent("common");
+			this.common = (common)c;
+		}
+		else
+		{
+			init = true;
+		}
+	}
+
+	/// <summary>
+	/// For an 800 by 600 window the panel is 640 by 480 at (80, 60). The offset passes the window
+	/// size cast to int with a zero parent offset.
+	/// </summary>
+	public virtual void updateBox()
+	{
+		float w = this.common.getWindowWidth();
+		float h = this.common.getWindowHeight();
+		pixelWidth = (int)this.common.computeRealSize(w, getRelativePanelWidth());
+		pixelHeight = (int)this.common.computeRealSize(h, getRelativePanelHeight());
+		xOffset = (int)this.common.computeRealOffset((int)w, 0, getRelativeXOffset());
+		yOffset = (int)this.common.computeRealOffset((int)h, 0, getRelativeYOffset());
+	}
+
+	public virtual void OnGUI()
+	{
+		if (!init)
+			return;
+
+		Rect rect = new Rect(xOffset, yOffset, pixelWidth, pixelHeight);
+		GUI.depth = 2;
+		GUI.DrawTexture(rect, this.image);
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	/// <summary>
+	/// Box is only recomputed, never drawn, until init is set on the second Update.
+	/// </summary>
+	public virtual void Update()
+	{
+		initIFN();
+
+		if (init)
+			updateBox();
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class staticLandscape : MonoBehaviour {
+	public virtual void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	public virtual void Update () {
+
+	}
+}
