@@ -89,20 +89,20 @@ public class HandleInput : MonoBehaviour {
 		
 	}
 	
-	void Thrust(){
+	public void Thrust(){
 		if(plane){
 			// The 2% growth compounds once per frame, so acceleration depends on frame rate.
 			plane.rigidbody.velocity *= 1.02f;
 		}
 	}
 	
-	void AirBrake(){
+	public void AirBrake(){
 		if(plane){
 			plane.rigidbody.velocity *= .98f;
 		}
 	}
 	
-	void YawLeft( float rotateAmount, float rotateAmountRoll ){
+	public void YawLeft( float rotateAmount, float rotateAmountRoll ){
 		if(plane){
 			plane.transform.Rotate(0,rotateAmount,0);
 			// Velocity turns by the same yaw so the plane keeps moving the way its nose points.
@@ -123,7 +123,7 @@ public class HandleInput : MonoBehaviour {
 		}
 	}
 	
-	void YawRight( float rotateAmount, float rotateAmountRoll ){
+	public void YawRight( float rotateAmount, float rotateAmountRoll ){
 		if(plane){
 			plane.transform.Rotate(0,-rotateAmount,0);
 			plane.rigidbody.velocity = Quaternion.Euler(0,-rotateAmount,0)*plane.rigidbody.velocity;
@@ -143,7 +143,7 @@ public class HandleInput : MonoBehaviour {
 		}
 	}
 	
-	void Attack(){
+	public void Attack(){
 		if(plane && ammo > 0){
 			Vector3 velocity = plane.rigidbody.velocity;
 			Rigidbody instantiatedBomb = (Rigidbody)Instantiate(bombRB, plane.transform.position, this.transform.rotation);
@@ -171,7 +171,7 @@ public class HandleInput : MonoBehaviour {
 		plane.rigidbody.velocity = plane.rigidbody.velocity.normalized*startSpeed;
 	}
 	
-	void Takeoff(){
+	public void Takeoff(){
 		// Takeoff always heads along world +Z, whichever way the plane faces.
 		plane.rigidbody.velocity = new Vector3(0, 0, startSpeed);
 		airborne = true;
