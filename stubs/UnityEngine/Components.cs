@@ -38,15 +38,11 @@ namespace UnityEngine
 		public readonly Collider collider;
 		public Collision(Collider other) { collider = other; }
 		public GameObject gameObject => collider.gameObject;
-		public Transform transform => collider.transform;
-		public Rigidbody rigidbody => collider.rigidbody;
 	}
 
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public float distance;
-		public Vector3 point;
 		public Transform transform => collider.transform;
 	}
 
@@ -70,7 +66,7 @@ namespace UnityEngine
 				if ((layerMask & 1 << c.gameObject.layer) != 0 && c.bounds.IntersectRay(ray, out float d) && d <= best)
 				{
 					best = d;
-					hit = new RaycastHit { collider = c, distance = d, point = ray.origin + ray.direction * d };
+					hit = new RaycastHit { collider = c };
 				}
 			return hit.collider != null;
 		}

@@ -97,7 +97,7 @@ namespace UnityEngine
 
 	public enum KeyCode { Escape }
 
-	public enum TouchPhase { Began, Moved, Ended }
+	public enum TouchPhase { Began }
 
 	public struct Touch
 	{
