@@ -28,12 +28,6 @@ public static class Scenes
 		return go;
 	}
 
-	static T Prefab<T>(GameObject go) where T : Component
-	{
-		Player.Prefab(go);
-		return (T)go.GetComponent(typeof(T));
-	}
-
 	/// <summary>0: the version chooser.</summary>
 	static void Chooser()
 	{
@@ -73,7 +67,8 @@ public static class Scenes
 		bomb.AddComponent<Rigidbody>();
 		bomb.AddComponent<AudioSource>();
 		bomb.AddComponent<DoBombyStuff>();
-		var bombBody = Prefab<Rigidbody>(bomb);
+		Player.Prefab(bomb);
+		Rigidbody bombBody = bomb.rigidbody;
 
 		var bomber = planeLocal.AddComponent<FenvelioMainScript>();
 		bomber.bomb = bombBody;
