@@ -141,17 +141,10 @@ public static class Scenes
 		gui.AvatarIconTex = new Texture2D { name = "AvatarIcon" };
 		gui.TitleIconTex = new Texture2D { name = "TitleIcon" };
 		gui.RollIconTex = new Texture2D { name = "RollIcon" };
-		GameObject[] dice = new GameObject[4];
-		string[] names = { "D4", "D6", "D8", "D20" };
-		for (int i = 0; i < 4; i++)
-		{
-			dice[i] = new GameObject(names[i]);
-			Player.Prefab(dice[i]);
-		}
-		gui.D4 = dice[0];
-		gui.D6 = dice[1];
-		gui.D8 = dice[2];
-		gui.D20 = dice[3];
+		gui.D4 = Player.Prefab(new GameObject("D4"));
+		gui.D6 = Player.Prefab(new GameObject("D6"));
+		gui.D8 = Player.Prefab(new GameObject("D8"));
+		gui.D20 = Player.Prefab(new GameObject("D20"));
 
 		var controls = guiCamera.AddComponent<newGUI>();
 		controls.guiCamera = lens;

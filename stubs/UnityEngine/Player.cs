@@ -20,10 +20,11 @@ namespace UnityEngine
 		public static IReadOnlyList<GameObject> objects => scene;
 
 		/// <summary>Takes the object and its children out of the scene, to be instantiated later.</summary>
-		public static void Prefab(GameObject go)
+		public static GameObject Prefab(GameObject go)
 		{
 			scene.Remove(go);
 			foreach (Transform child in go.transform.children) Prefab(child.gameObject);
+			return go;
 		}
 
 		/// <summary>A new start: empty scene, time 0, nothing held, nothing logged or drawn.</summary>
@@ -61,11 +62,10 @@ namespace UnityEngine
 				if (b.running) b.Send(message, args);
 		}
 
-		/// <summary>Each behaviour of the scene as the phase begins, if it is running when its turn comes.</summary>
+		/// <summary>Each object of the scene as the phase begins, if it is running when its turn comes.</summary>
 		static void Each(string message)
 		{
-			foreach (MonoBehaviour b in scene.SelectMany(go => go.components).OfType<MonoBehaviour>().ToList())
-				if (b.running) b.Send(message);
+			foreach (GameObject go in scene.ToList()) Tell(go, message);
 		}
 
 		public static void RunFrame()
