@@ -44,7 +44,7 @@ public class Typed
 				case "mouse":
 				case "click":
 					Input.mousePosition = new Vector3(float.Parse(words[1]), float.Parse(words[2]), 0);
-					Input.mouseButtonUp = command == "click";
+					Input.mouseButton = command == "click";
 					break;
 				case "tilt":
 					Input.acceleration = new Vector3(float.Parse(words[1]), float.Parse(words[2]), float.Parse(words[3]));

@@ -91,7 +91,7 @@ public class ArAndBallTests : Scene
 		Assert.InRange(camera.position.x, 0.1f, ball.position.x - 0.1f);
 		Assert.Equal(-10, camera.position.z);
 		Assert.Contains("Button \"Left\" (10, 480, 160, 120)", GUI.draws);
-		Assert.Contains("Button \"Right\" (10, 480, 320, 120)", GUI.draws);
+		Assert.Contains("Button \"Right\" (470, 480, 320, 120)", GUI.draws);
 
 		Load(3);
 		Type("tilt 1 0 0", "wait 59");

@@ -49,7 +49,9 @@ public class FlightTests : Scene
 	public void PointerTouchesThePanels()
 	{
 		Load(1);
-		Type("wait 3", "mouse 0 0");
+		Type("wait 3", "mouse 400 300", "wait 2");
+		Assert.Equal("START_PANEL", ui.state); // hovering is no touch
+		Type("click 0 0", "wait 1");
 		Assert.Equal("START_PANEL", ui.state); // box edges are outside it
 		Type("click 400 300", "wait 1");
 		Assert.Equal("MENU_PANEL", ui.state);
@@ -75,19 +77,19 @@ public class FlightTests : Scene
 	public void DashboardTurnsSpeedsAndLaunches()
 	{
 		Fly();
-		Type("mouse 100 100", "mouse 400 300");
+		Type("click 100 100", "wait 1");
 		Assert.Equal(1.5f, Obj("Plane").transform.rotation.eulerAngles.y, 3);
 		Assert.Equal((Quaternion.Euler(0, 1.5f, 0) * new Vector3(0, 0, 5)).x, plane.velocity.x, 4);
-		Type("mouse 700 100", "mouse 700 100", "mouse 400 300");
+		Type("click 700 100", "click 700 100", "wait 1");
 		Assert.Equal(358.5f, Obj("Plane").transform.rotation.eulerAngles.y, 3);
-		Type("mouse 500 130", "mouse 400 300");
+		Type("click 500 130", "wait 1");
 		Assert.Equal(5 * 1.02f, speed, 3);
-		Type("mouse 500 130", "wait 30", "mouse 400 300");
+		Type(Enumerable.Repeat("click 500 130", 31).ToArray());
 		Assert.Equal(8, speed, 3);
-		Type("mouse 500 50", "wait 60", "mouse 400 300");
+		Type(Enumerable.Repeat("click 500 50", 61).ToArray());
 		Assert.Equal(3, speed, 3);
 
-		Type("mouse 300 100", "mouse 400 300");
+		Type("click 300 100", "wait 1");
 		var bomb = Obj("Bomb(Clone)");
 		Assert.Equal(99, Get<HandleInput>("GameInputs").ammo);
 		Assert.True(bomb.audio.isPlaying);
@@ -135,7 +137,7 @@ public class FlightTests : Scene
 		Type("wait 1");
 		Assert.Contains("hello!", output.ToString());
 		Fly();
-		Type("mouse 100 100", "wait 9", "mouse 400 300", "space");
+		Type(Enumerable.Repeat("click 100 100", 10).Append("space").ToArray());
 		Transform planeLocal = Obj("PlaneLocal").transform;
 		Rigidbody bomb = Obj("Bomb(Clone)").rigidbody;
 		Vector3 along = planeLocal.forward * Get<FenvelioMainScript>("PlaneLocal").bombSpeed;
@@ -148,7 +150,7 @@ public class FlightTests : Scene
 	public void BombsBreakOnAnythingAndHitTargets()
 	{
 		Fly();
-		Type("mouse 300 100", "mouse 400 300", "wait 90");
+		Type("click 300 100", "wait 91");
 		Assert.Contains("HIT", output.ToString());
 		Assert.DoesNotContain(Player.objects, o => o.name == "Bomb(Clone)");
 
@@ -166,7 +168,7 @@ public class FlightTests : Scene
 	public void CameraFollowsAndClipsAtThePlanesHeight()
 	{
 		Fly();
-		Type("mouse 100 100", "wait 30", "mouse 400 300", "wait 10");
+		Type(Enumerable.Repeat("click 100 100", 31).Append("wait 10").ToArray());
 		Vector3 step = plane.velocity * Time.deltaTime;
 		Assert.True((Obj("CameraRig").transform.position + step - plane.transform.position).magnitude < 1e-3f);
 
@@ -199,7 +201,7 @@ public class FlightTests : Scene
 	{
 		Fly();
 		Get<HandleInput>("GameInputs").ammo = 0;
-		Type("mouse 300 100", "mouse 400 300");
+		Type("click 300 100", "wait 1");
 		Assert.Contains("no ammo", output.ToString());
 		Assert.DoesNotContain(Player.objects, o => o.name == "Bomb(Clone)");
 	}

@@ -8,7 +8,7 @@ public class common : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Reads only the pointer position, not button or touch state.
+	/// True while the pointer is pressed, or a finger is down, inside the box.
 	/// </summary>
 	public bool isTouched(int xOffset, int  yOffset, int width, int  height)
 	{
@@ -16,7 +16,7 @@ public class common : MonoBehaviour {
 		// mousePosition counts y up from the bottom, while GUI rectangles count down from the top,
 		// hence the flip.
 		int mouseY = (int)(getWindowHeight() - Input.mousePosition.y);
-		return isTouchInside (xOffset, yOffset, width, height, mouseX, mouseY);
+		return Input.GetMouseButton (0) && isTouchInside (xOffset, yOffset, width, height, mouseX, mouseY);
 	}
 	
 	public float getWindowWidth()

@@ -108,10 +108,11 @@ namespace UnityEngine
 	public static class Input
 	{
 		/// <summary>Set by the host for each frame: the keys held by name, the pointer (origin bottom
-		/// left), whether the mouse button was released, the device's acceleration and the touches.</summary>
+		/// left), whether the mouse button is down this frame (let go at its end), the device's acceleration
+		/// and the touches.</summary>
 		public static readonly HashSet<string> held = new HashSet<string>();
 		public static Vector3 mousePosition, acceleration;
-		public static bool mouseButtonUp;
+		public static bool mouseButton;
 		public static Touch[] touches = new Touch[0];
 		static readonly HashSet<string> before = new HashSet<string>();
 
@@ -119,6 +120,7 @@ namespace UnityEngine
 		public static bool GetKeyDown(string name) => held.Contains(name) && !before.Contains(name);
 		public static bool GetKeyUp(string name) => !held.Contains(name) && before.Contains(name);
 		public static bool GetKeyDown(KeyCode key) => GetKeyDown(key.ToString().ToLowerInvariant());
+		public static bool GetMouseButton(int button) => button == 0 && mouseButton;
 		public static int touchCount => touches.Length;
 		public static Touch GetTouch(int index) => touches[index];
 
@@ -126,7 +128,7 @@ namespace UnityEngine
 		{
 			before.Clear();
 			before.UnionWith(held);
-			mouseButtonUp = false;
+			mouseButton = false;
 		}
 
 		internal static void Reset()
@@ -156,11 +158,11 @@ namespace UnityEngine
 		public static void Box(Rect r, string text) => Draw("Box", text, r);
 		public static void DrawTexture(Rect r, Texture image) => Draw("DrawTexture", image?.name ?? "", r);
 
-		/// <summary>True when the mouse button is released inside the button this frame.</summary>
+		/// <summary>True when the mouse button is let go inside the button this frame.</summary>
 		public static bool Button(Rect r, string text)
 		{
 			Draw("Button", text, r);
-			return Input.mouseButtonUp && r.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
+			return Input.mouseButton && r.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
 		}
 	}
 
