@@ -73,8 +73,10 @@ public class ArAndBallTests : Scene
 		Assert.Equal(new Vector3(-0.5f, 7, -2.25f).ToString(), Obj("D8(Clone)").transform.position.ToString());
 		Assert.Equal(new Vector3(2.5f, 7, -2.25f).ToString(), Obj("D4(Clone)").transform.position.ToString());
 
-		Assert.Equal(new Vector3(14.5f, 7, 10.75f).ToString(), Obj("YawLeft").transform.position.ToString());
-		foreach (string name in new[] { "YawRight", "Accel", "Break", "Fire" }) Assert.NotNull(Obj(name));
+		// The five controls are apart from each other and in view: x -5..5, z -3.75..3.75.
+		var controls = new[] { "YawLeft", "YawRight", "Accel", "Break", "Fire" }.Select(n => Obj(n).transform.position).ToList();
+		Assert.Equal(5, controls.Distinct().Count());
+		Assert.All(controls, p => Assert.True(System.Math.Abs(p.x) < 5 && System.Math.Abs(p.z) < 3.75f, p.ToString()));
 	}
 
 	[Fact]

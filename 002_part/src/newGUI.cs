@@ -49,7 +49,7 @@ public class newGUI : MonoBehaviour {
 		
 		
 		////////////////////////ICONS
-		YawLeftPoint = ctrpixelo + new Vector3(cvsxo - 0.5f,1,cvszo-0.5f);
+		YawLeftPoint = ctrpixelo + new Vector3(-cvsxo + 0.5f,1,-cvszo+0.5f);
 		YawLeft = Instantiate(buttonPlane, YawLeftPoint, Quaternion.identity) as GameObject;
 		// All the clones come from buttonPlane, so their names are what tells them apart.
 		YawLeft.name = "YawLeft";
@@ -62,11 +62,11 @@ public class newGUI : MonoBehaviour {
 		Accel = Instantiate(buttonPlane, YawLeftPoint, Quaternion.identity) as GameObject;
 		Accel.name = "Accel";
 
-		YawLeftPoint = ctrpixelo + new Vector3(-0.5f,1,-5.6f);
+		YawLeftPoint = ctrpixelo + new Vector3(-0.5f,1,-4.6f);
 		Break = Instantiate(buttonPlane, YawLeftPoint, Quaternion.identity) as GameObject;
 		Break.name = "Break";
 
-		YawLeftPoint = ctrpixelo + new Vector3(-0.5f,1,-5.6f);
+		YawLeftPoint = ctrpixelo + new Vector3(-0.5f,1,-3.6f);
 		Fire = Instantiate(buttonPlane, YawLeftPoint, Quaternion.identity) as GameObject;
 		Fire.name = "Fire";
 	}
