@@ -30,7 +30,7 @@ public class accelerate_button : MonoBehaviour {
 	{
 		return dady.getXOffset ();
 	}
-	public int getParenYOffset()
+	public int getParentYOffset()
 	{
 		return dady.getYOffset ();
 	}
@@ -80,7 +80,7 @@ public class accelerate_button : MonoBehaviour {
 		pixelHeight = (int)this.common.computeRealSize (parentHeight, getRelativePanelHeight ());
 		
 		xOffset = (int)this.common.computeRealOffset (parentWidth, getParentXOffset (), getRelativeXOffset ());
-		yOffset = (int)this.common.computeRealOffset (parentHeight, getParenYOffset (), getRelativeYOffset ());
+		yOffset = (int)this.common.computeRealOffset (parentHeight, getParentYOffset (), getRelativeYOffset ());
 	}
 	public void updateEvents()
 	{

@@ -25,7 +25,7 @@ public class exit : MonoBehaviour {
 	{
 		return dady.getXOffset ();
 	}
-	public int getParenYOffset()
+	public int getParentYOffset()
 	{
 		return dady.getYOffset ();
 	}
@@ -76,7 +76,7 @@ public class exit : MonoBehaviour {
 		pixelHeight = (int)this.common.computeRealSize (parentHeight, getRelativePanelHeight ());
 		
 		xOffset = (int)this.common.computeRealOffset (parentWidth, getParentXOffset (), getRelativeXOffset ());
-		yOffset = (int)this.common.computeRealOffset (parentHeight, getParenYOffset (), getRelativeYOffset ());
+		yOffset = (int)this.common.computeRealOffset (parentHeight, getParentYOffset (), getRelativeYOffset ());
 	}
 	/// <summary>
 	/// The parent is looked up only after common is found. init turns true only on a call where

@@ -25,7 +25,7 @@ public class fight : MonoBehaviour {
 	{
 		return dady.getXOffset ();
 	}
-	public int getParenYOffset()
+	public int getParentYOffset()
 	{
 		return dady.getYOffset ();
 	}
@@ -74,7 +74,7 @@ public class fight : MonoBehaviour {
 		pixelHeight = (int)this.common.computeRealSize (parentHeight, getRelativePanelHeight ());
 
 		xOffset = (int)this.common.computeRealOffset (parentWidth, getParentXOffset (), getRelativeXOffset ());
-		yOffset = (int)this.common.computeRealOffset (parentHeight, getParenYOffset (), getRelativeYOffset ());
+		yOffset = (int)this.common.computeRealOffset (parentHeight, getParentYOffset (), getRelativeYOffset ());
 	}
 	public void updateEvents()
 	{

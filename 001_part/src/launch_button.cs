@@ -38,7 +38,7 @@ public class launch_button : MonoBehaviour
 		return dady.getXOffset();
 	}
 
-	public virtual int getParenYOffset()
+	public virtual int getParentYOffset()
 	{
 		return dady.getYOffset();
 	}
@@ -117,7 +117,7 @@ public class launch_button : MonoBehaviour
 		pixelHeight = (int)this.common.computeRealSize(pH, getRelativePanelHeight());
 
 		xOffset = (int)this.common.computeRealOffset(pW, getParentXOffset(), getRelativeXOffset());
-		yOffset = (int)this.common.computeRealOffset(pH, getParenYOffset(), getRelativeYOffset());
+		yOffset = (int)this.common.computeRealOffset(pH, getParentYOffset(), getRelativeYOffset());
 	}
 
 	public virtual void OnGUI()

@@ -38,7 +38,7 @@ public class left_trackpad : MonoBehaviour
 		return dady.getXOffset();
 	}
 
-	public virtual int getParenYOffset()
+	public virtual int getParentYOffset()
 	{
 		return dady.getYOffset();
 	}
@@ -93,7 +93,7 @@ public class left_trackpad : MonoBehaviour
 		pixelHeight = (int)this.common.computeRealSize(pH, getRelativePanelHeight());
 
 		xOffset = (int)this.common.computeRealOffset(pW, getParentXOffset(), getRelativeXOffset());
-		yOffset = (int)this.common.computeRealOffset(pH, getParenYOffset(), getRelativeYOffset());
+		yOffset = (int)this.common.computeRealOffset(pH, getParentYOffset(), getRelativeYOffset());
 	}
 
 	public virtual void updateEvents()

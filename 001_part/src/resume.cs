@@ -34,7 +34,7 @@ public class resume : MonoBehaviour
 		return dady.getXOffset ();
 	}
 
-	public virtual int  getParenYOffset ()
+	public virtual int  getParentYOffset ()
 	{
 		return dady.getYOffset ();
 	}
@@ -79,7 +79,7 @@ public class resume : MonoBehaviour
 		this.pixelHeight = (int)this.common.computeRealSize (parentHeight, getRelativePanelHeight ());
 
 		this.xOffset = (int)this.common.computeRealOffset (parentWidth, getParentXOffset (), getRelativeXOffset ());
-		this.yOffset = (int)this.common.computeRealOffset (parentHeight, getParenYOffset (), getRelativeYOffset ());
+		this.yOffset = (int)this.common.computeRealOffset (parentHeight, getParentYOffset (), getRelativeYOffset ());
 	}
 
 	public virtual void initIFN(){

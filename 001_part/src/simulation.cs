@@ -31,7 +31,7 @@ public class simulation : MonoBehaviour {
 		return dady.getXOffset ();
 	}
 
-	public virtual int  getParenYOffset ()
+	public virtual int  getParentYOffset ()
 	{
 		return dady.getYOffset ();
 	}
@@ -74,7 +74,7 @@ public class simulation : MonoBehaviour {
 		this.pixelHeight = (int)this.common.computeRealSize (parentHeight, getRelativePanelHeight ());
 
 		this.xOffset = (int)this.common.computeRealOffset (parentWidth, getParentXOffset (), getRelativeXOffset ());
-		this.yOffset = (int)this.common.computeRealOffset (parentHeight, getParenYOffset (), getRelativeYOffset ());
+		this.yOffset = (int)this.common.computeRealOffset (parentHeight, getParentYOffset (), getRelativeYOffset ());
 	}
 
 

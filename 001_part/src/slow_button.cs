@@ -39,7 +39,7 @@ public class slow_button : MonoBehaviour {
 		return dady.getXOffset ();
 	}
 	
-	public virtual int  getParenYOffset (){
+	public virtual int  getParentYOffset (){
 		return dady.getYOffset ();
 	}
 	
@@ -81,7 +81,7 @@ public class slow_button : MonoBehaviour {
 		this.pixelHeight = (int)this.common.computeRealSize (parentHeight, getRelativePanelHeight ());
 
 		this.xOffset = (int)this.common.computeRealOffset (parentWidth, getParentXOffset (), getRelativeXOffset ());
-		this.yOffset = (int)this.common.computeRealOffset (parentHeight, getParenYOffset (), getRelativeYOffset ());
+		this.yOffset = (int)this.common.computeRealOffset (parentHeight, getParentYOffset (), getRelativeYOffset ());
 
 	}
 

@@ -39,7 +39,7 @@ public class speed : MonoBehaviour {
 		return dady.getXOffset ();
 	}
 	
-	public virtual int  getParenYOffset (){
+	public virtual int  getParentYOffset (){
 		return dady.getYOffset ();
 	}
 	
@@ -86,7 +86,7 @@ public class speed : MonoBehaviour {
 		this.pixelHeight = (int)this.common.computeRealSize (parentHeight, getRelativePanelHeight ());
 		
 		this.xOffset = (int)this.common.computeRealOffset (parentWidth, getParentXOffset (), getRelativeXOffset ());
-		this.yOffset = (int)this.common.computeRealOffset (parentHeight, getParenYOffset (), getRelativeYOffset ());
+		this.yOffset = (int)this.common.computeRealOffset (parentHeight, getParentYOffset (), getRelativeYOffset ());
 		
 		float lever_p = getLeverRelativeWidth ();
 		// Lever offset is 10% into this area's width, e.g. width 250 at x 500 gives 525.
