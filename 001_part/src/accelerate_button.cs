@@ -74,9 +74,8 @@ public class accelerate_button : MonoBehaviour {
 	{
 		int parentWidth = getParentWidth ();
 		int parentHeight = getParentHeight ();
-		float relativeWidth = getRelativePanelWidth ();
 		
-		pixelWidth = (int)this.common.computeRealSize (parentWidth, relativeWidth);
+		pixelWidth = (int)this.common.computeRealSize (parentWidth, getRelativePanelWidth ());
 		pixelHeight = (int)this.common.computeRealSize (parentHeight, getRelativePanelHeight ());
 		
 		xOffset = (int)this.common.computeRealOffset (parentWidth, getParentXOffset (), getRelativeXOffset ());

@@ -85,15 +85,14 @@ public class left_trackpad : MonoBehaviour
 
 	public virtual void updateBox()
 	{
-		int pW = getParentWidth();
-		int pH = getParentHeight();
-		float pPW = getRelativePanelWidth();
+		int parentWidth = getParentWidth();
+		int parentHeight = getParentHeight();
 
-		pixelWidth = (int)this.common.computeRealSize(pW, pPW);
-		pixelHeight = (int)this.common.computeRealSize(pH, getRelativePanelHeight());
+		pixelWidth = (int)this.common.computeRealSize(parentWidth, getRelativePanelWidth());
+		pixelHeight = (int)this.common.computeRealSize(parentHeight, getRelativePanelHeight());
 
-		xOffset = (int)this.common.computeRealOffset(pW, getParentXOffset(), getRelativeXOffset());
-		yOffset = (int)this.common.computeRealOffset(pH, getParentYOffset(), getRelativeYOffset());
+		xOffset = (int)this.common.computeRealOffset(parentWidth, getParentXOffset(), getRelativeXOffset());
+		yOffset = (int)this.common.computeRealOffset(parentHeight, getParentYOffset(), getRelativeYOffset());
 	}
 
 	public virtual void updateEvents()

@@ -75,9 +75,7 @@ public class slow_button : MonoBehaviour {
 		int parentWidth = getParentWidth ();
 		int parentHeight = getParentHeight ();
 
-		float p = getRelativePanelWidth ();
-
-		this.pixelWidth = (int)this.common.computeRealSize (parentWidth, p);
+		this.pixelWidth = (int)this.common.computeRealSize (parentWidth, getRelativePanelWidth ());
 		this.pixelHeight = (int)this.common.computeRealSize (parentHeight, getRelativePanelHeight ());
 
 		this.xOffset = (int)this.common.computeRealOffset (parentWidth, getParentXOffset (), getRelativeXOffset ());

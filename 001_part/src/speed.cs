@@ -69,7 +69,7 @@ public class speed : MonoBehaviour {
 	public virtual float getRelativeXOffset(){return 0.5f;}
 	
 	/// <summary>
-	/// The lever fractions are declared, but updateBox reads only the width.
+	/// The lever fractions are declared, but nothing reads them.
 	/// </summary>
 	public virtual float getLeverRelativeWidth(){return 0.2f;}
 	public virtual float getLeverRelativeHeight(){return 0.2f;}
@@ -80,15 +80,13 @@ public class speed : MonoBehaviour {
 		
 		int parentWidth = getParentWidth ();
 		int parentHeight = getParentHeight ();
-		float p = getRelativePanelWidth ();
 		
-		this.pixelWidth = (int)this.common.computeRealSize (parentWidth, p);
+		this.pixelWidth = (int)this.common.computeRealSize (parentWidth, getRelativePanelWidth ());
 		this.pixelHeight = (int)this.common.computeRealSize (parentHeight, getRelativePanelHeight ());
 		
 		this.xOffset = (int)this.common.computeRealOffset (parentWidth, getParentXOffset (), getRelativeXOffset ());
 		this.yOffset = (int)this.common.computeRealOffset (parentHeight, getParentYOffset (), getRelativeYOffset ());
 		
-		float lever_p = getLeverRelativeWidth ();
 		// Lever offset is 10% into this area's width, e.g. width 250 at x 500 gives 525.
 		this.leverXOffset = (int)this.common.computeRealOffset (this.pixelWidth, this.xOffset , 0.1f);
 		

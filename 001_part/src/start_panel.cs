@@ -38,9 +38,7 @@ public class start_panel : MonoBehaviour {
 		float parentWidth = this.common.getWindowWidth ();
 		float parentHeight = this.common.getWindowHeight ();
 		
-		float p= getRelativePanelWidth ();
-		
-		this.pixelWidth = (int)this.common.computeRealSize (parentWidth, (p));
+		this.pixelWidth = (int)this.common.computeRealSize (parentWidth, getRelativePanelWidth ());
 		this.pixelHeight = (int)this.common.computeRealSize (parentHeight, getRelativePanelHeight ());
 		
 		// Parent offset is 0 because the window is the origin.
