@@ -59,19 +59,19 @@ public class main_ui : MonoBehaviour
 	/// </summary>
 	public virtual void turnLeft()
 	{
-		float pitch = (90f * Time.deltaTime);
-		float roll = (90f * Time.deltaTime);
+		float yaw = 90f * Time.deltaTime;
+		float roll = 90f * Time.deltaTime;
 		HandleInput gameInputs = (HandleInput)this.getGameInputs();
 
-		gameInputs.YawLeft(pitch, roll);
+		gameInputs.YawLeft(yaw, roll);
 	}
 
 	public virtual void turnRight()
 	{
-		float pitch = (90f * Time.deltaTime);
-		float roll = (90f * Time.deltaTime);
+		float yaw = 90f * Time.deltaTime;
+		float roll = 90f * Time.deltaTime;
 		HandleInput gameInputs = (HandleInput)this.getGameInputs();
-		gameInputs.YawRight(pitch, roll);
+		gameInputs.YawRight(yaw, roll);
 	}
 
 	public virtual void accelerate()
@@ -391,8 +391,7 @@ public class main_ui : MonoBehaviour
 	/// </summary>
 	public virtual void CheckLandscapeToPause()
 	{
-		GameObject obj = landscapeHolder;
-		landscapeTest lsObj = (landscapeTest)obj.GetComponent(typeof(landscapeTest));
+		landscapeTest lsObj = (landscapeTest)landscapeHolder.GetComponent(typeof(landscapeTest));
 
 		if (lsObj.isBaseInView == true)
 			this.setState("FREEZ_SCREEN");
