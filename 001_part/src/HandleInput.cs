@@ -14,7 +14,7 @@ public class HandleInput : MonoBehaviour {
 	public GameObject cameraWithAudio;
 	
 	void Start () {
-		plane.rigidbody.velocity = new Vector3(0,0,0);
+		plane.rigidbody.velocity = Vector3.zero;
 	}
 	
 	void Update () {
@@ -79,8 +79,7 @@ public class HandleInput : MonoBehaviour {
 			// The plane climbs 0.1 per frame while altitude remains, so 1.5 takes about 15 frames.
 			if(crusingAltitude > 0){
 				var attackY = plane.transform.position.y + .1f;
-				var thePositionNow = plane.transform.position; 
-				var newPlanePosition = thePositionNow; newPlanePosition.y = attackY;
+				var newPlanePosition = plane.transform.position; newPlanePosition.y = attackY;
 				plane.transform.position = newPlanePosition;
 				crusingAltitude = crusingAltitude-.1f;
 			}
@@ -114,10 +113,10 @@ public class HandleInput : MonoBehaviour {
 			// is clamped to 315.
 			if(planeLocal.transform.rotation.eulerAngles.z < 315){
 				if(planeLocal.transform.rotation.eulerAngles.z > 180){
-					var transformedrot = planeLocal.transform.rotation;
-					var standardrotation = transformedrot.eulerAngles; standardrotation.z = 315;
-					transformedrot.eulerAngles = standardrotation;
-					planeLocal.transform.rotation = transformedrot;
+					var rotation = planeLocal.transform.rotation;
+					var euler = rotation.eulerAngles; euler.z = 315;
+					rotation.eulerAngles = euler;
+					planeLocal.transform.rotation = rotation;
 					}
 				}
 		}
@@ -134,10 +133,10 @@ public class HandleInput : MonoBehaviour {
 			// alone.
 			if(planeLocal.transform.rotation.eulerAngles.z > 45){
 				if(planeLocal.transform.rotation.eulerAngles.z < 180){
-					var transformedrot = planeLocal.transform.rotation;
-					var standardrotation = transformedrot.eulerAngles; standardrotation.z = 45;
-					transformedrot.eulerAngles = standardrotation;
-					planeLocal.transform.rotation = transformedrot;
+					var rotation = planeLocal.transform.rotation;
+					var euler = rotation.eulerAngles; euler.z = 45;
+					rotation.eulerAngles = euler;
+					planeLocal.transform.rotation = rotation;
 					}
 				}
 		}
@@ -160,10 +159,10 @@ public class HandleInput : MonoBehaviour {
 	
 	void LevelPlane(){
 		// Only the roll of planeLocal is reset, and pitch and yaw stay as they are.
-		var transformedrot = planeLocal.transform.rotation;
-		var standardrotation = transformedrot.eulerAngles; standardrotation.z = 0;
-		transformedrot.eulerAngles = standardrotation;
-		planeLocal.transform.rotation = transformedrot;
+		var rotation = planeLocal.transform.rotation;
+		var euler = rotation.eulerAngles; euler.z = 0;
+		rotation.eulerAngles = euler;
+		planeLocal.transform.rotation = rotation;
 		
 	}
 	void ReturnToNormalVel(){
