@@ -13,10 +13,10 @@ public class SimpleButtons : MonoBehaviour {
 	}
 	
 	void OnGUI (){
-		int buttonWidth = Screen.width;
-		int buttonHeight = Screen.height;
+		int screenWidth = Screen.width;
+		int screenHeight = Screen.height;
 		// Sizes are fractions of the screen: 20% and 40% wide, 20% high, along the bottom.
-		GUI.Button(new Rect(10, buttonHeight*.8f, buttonWidth*.2f, buttonHeight*.2f), "Left");
-		GUI.Button(new Rect(buttonWidth - 10 - buttonWidth*.4f, buttonHeight*.8f, buttonWidth*.4f, buttonHeight*.2f), "Right");
+		GUI.Button(new Rect(10, screenHeight*.8f, screenWidth*.2f, screenHeight*.2f), "Left");
+		GUI.Button(new Rect(screenWidth - 10 - screenWidth*.4f, screenHeight*.8f, screenWidth*.4f, screenHeight*.2f), "Right");
 	}
 }
