@@ -39,12 +39,12 @@ public class ObliqueNear : MonoBehaviour {
 		// into camera space.
 		Vector3 position 	= worldToCam.MultiplyPoint(plane.position);
 		
-	    Vector3 xnormal	= worldToCam.MultiplyVector (-Vector3.up);
-	    xnormal.Normalize();
+	    Vector3 normal	= worldToCam.MultiplyVector (-Vector3.up);
+	    normal.Normalize();
 	    
-	    Vector4 clipPlane = (Vector4)xnormal;
+	    Vector4 clipPlane = normal;
 	    // Setting w to minus n·p puts the plane through that point.
-	    clipPlane.w = -Vector3.Dot(xnormal, position); 
+	    clipPlane.w = -Vector3.Dot(normal, position); 
 	    
 	    camera.projectionMatrix = CalculateObliqueMatrix (proj, clipPlane);
 	}
