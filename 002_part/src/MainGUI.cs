@@ -44,9 +44,9 @@ public class MainGUI : MonoBehaviour {
 
 	void PlaceGUI () {
 		//For Camera ortho
-		float cvsxo;// Center View Size x
-		float cvszo;// Center View Size z
-		Vector3 ctrpixelo;
+		float viewSizeX;// the view's span along x
+		float viewSizeZ;// the view's span along z
+		Vector3 topRightCorner;
 
 		//For Camera perspecive
 		Vector3 AvatarToWorldPoint;
@@ -56,30 +56,30 @@ public class MainGUI : MonoBehaviour {
 
 
 		//Screen dimentions ortho
-		cvsxo=(guiCamera.ScreenToWorldPoint(new Vector3(guiCamera.pixelWidth,guiCamera.pixelHeight,4))
+		viewSizeX=(guiCamera.ScreenToWorldPoint(new Vector3(guiCamera.pixelWidth,guiCamera.pixelHeight,4))
 			 -guiCamera.ScreenToWorldPoint(new Vector3(0,0,4))).x;
-		cvszo=(guiCamera.ScreenToWorldPoint(new Vector3(guiCamera.pixelWidth,guiCamera.pixelHeight,4))
+		viewSizeZ=(guiCamera.ScreenToWorldPoint(new Vector3(guiCamera.pixelWidth,guiCamera.pixelHeight,4))
 			 -guiCamera.ScreenToWorldPoint(new Vector3(0,0,4))).z;
-		// ctrpixelo is the top-right corner. cvsxo and cvszo are the corner-to-corner spans at the
-		// same depth, so subtracting them from ctrpixelo reaches the bottom-left corner.
-		ctrpixelo=guiCamera.ScreenToWorldPoint(new Vector3(guiCamera.pixelWidth,guiCamera.pixelHeight,4));
+		// viewSizeX and viewSizeZ are the corner-to-corner spans at the same depth, so subtracting
+		// them from topRightCorner reaches the bottom-left corner.
+		topRightCorner=guiCamera.ScreenToWorldPoint(new Vector3(guiCamera.pixelWidth,guiCamera.pixelHeight,4));
 
 
 		////////////////////////ICONS
-		AvatarToWorldPoint = ctrpixelo + new Vector3(-0.6f,1,-0.6f);
+		AvatarToWorldPoint = topRightCorner + new Vector3(-0.6f,1,-0.6f);
 		AvatarIcon = Instantiate(buttonPlane, AvatarToWorldPoint, Quaternion.identity) as GameObject;
 		AvatarIcon.transform.localScale = new Vector3(1.2f,1f,1.2f);
 		AvatarIcon.transform.GetChild(0).renderer.material.mainTexture = AvatarIconTex;
 		
-		// The title fills the top row from the left edge up to the avatar icon. With cvsxo = 10 it
-		// is 8.8 wide and centred 5.6 left of the corner, covering 10 to 1.2 left of it. The
+		// The title fills the top row from the left edge up to the avatar icon. With viewSizeX = 10
+		// it is 8.8 wide and centred 5.6 left of the corner, covering 10 to 1.2 left of it. The
 		// avatar covers the last 1.2.
-		TitleToWorldPoint=ctrpixelo+new Vector3(-cvsxo/2-0.6f,1,-0.5f);
+		TitleToWorldPoint=topRightCorner+new Vector3(-viewSizeX/2-0.6f,1,-0.5f);
 		TitleIcon = Instantiate(buttonPlane, TitleToWorldPoint, Quaternion.identity) as GameObject;
-		TitleIcon.transform.localScale = new Vector3(cvsxo-1.2f,1,1);
+		TitleIcon.transform.localScale = new Vector3(viewSizeX-1.2f,1,1);
 		TitleIcon.transform.GetChild(0).renderer.material.mainTexture = TitleIconTex;
 		
-		RollToWorldPoint=ctrpixelo+new Vector3(-0.5f,1,-5.6f);
+		RollToWorldPoint=topRightCorner+new Vector3(-0.5f,1,-5.6f);
 		RollIcon = Instantiate(buttonPlane, RollToWorldPoint, Quaternion.identity) as GameObject;
 		RollIcon.transform.localScale = new Vector3(1,1,0.8f);
 		RollIcon.transform.GetChild(0).renderer.material.mainTexture = RollIconTex;
@@ -88,7 +88,7 @@ public class MainGUI : MonoBehaviour {
 		for (int i=1; i<5; i++){
 			// Empty buttons step one unit down per index below the avatar. For i = 1 to 4 this
 			// gives z offsets -1.7 to -4.7.
-			EmptyButtonToWorldPoint=ctrpixelo+new Vector3(-0.5f,1,-0.7f-i);
+			EmptyButtonToWorldPoint=topRightCorner+new Vector3(-0.5f,1,-0.7f-i);
 			ButtonIcons[i] = Instantiate(buttonPlane, EmptyButtonToWorldPoint, Quaternion.identity) as GameObject;
 		}
 	}
@@ -100,93 +100,93 @@ public class MainGUI : MonoBehaviour {
 	/// </summary>
 	void PlaceColliders(){
 		//For Gate Collider 
-		float cvsxo;// Center View Size x
-		float cvszo;// Center View Size z
-		Vector3 ctrpixelo;
+		float viewSizeX;// the view's span along x
+		float viewSizeZ;// the view's span along z
+		Vector3 topRightCorner;
 
 		//For Camera perspecive
-		GameObject PointOne;
-		GameObject PointTwo;
-		GameObject PointThree;
-		GameObject PointFour;
-		GameObject PointFive;
-		GameObject PointSix;
-		GameObject PointSeven;
+		GameObject GateAvatar;
+		GameObject GateTitle;
+		GameObject GateBottom;
+		GameObject GateTop;
+		GameObject GateRight;
+		GameObject GateLeft;
+		GameObject GateBase;
 		
 		//Screen dimentions ortho
-		cvsxo=(guiCamera.ScreenToWorldPoint(new Vector3(guiCamera.pixelWidth,guiCamera.pixelHeight,4))
+		viewSizeX=(guiCamera.ScreenToWorldPoint(new Vector3(guiCamera.pixelWidth,guiCamera.pixelHeight,4))
 			 -guiCamera.ScreenToWorldPoint(new Vector3(0,0,4))).x;
-		cvszo=(guiCamera.ScreenToWorldPoint(new Vector3(guiCamera.pixelWidth,guiCamera.pixelHeight,4))
+		viewSizeZ=(guiCamera.ScreenToWorldPoint(new Vector3(guiCamera.pixelWidth,guiCamera.pixelHeight,4))
 			 -guiCamera.ScreenToWorldPoint(new Vector3(0,0,4))).z;
-		ctrpixelo=guiCamera.ScreenToWorldPoint(new Vector3(guiCamera.pixelWidth,guiCamera.pixelHeight,4));
+		topRightCorner=guiCamera.ScreenToWorldPoint(new Vector3(guiCamera.pixelWidth,guiCamera.pixelHeight,4));
 		
 
 
 
 
 		/////////////////Colliders////PerspectiveCamera		
-		PointOne=Instantiate(colliderObject, ctrpixelo + new Vector3(-0.6f,1.5f,-0.6f), Quaternion.identity) as GameObject;
-		PointOne.transform.localScale = new Vector3(1.2f,3,1.2f);
-		PointOne.name = "Gate_Avatar";
+		GateAvatar=Instantiate(colliderObject, topRightCorner + new Vector3(-0.6f,1.5f,-0.6f), Quaternion.identity) as GameObject;
+		GateAvatar.transform.localScale = new Vector3(1.2f,3,1.2f);
+		GateAvatar.name = "Gate_Avatar";
 
 		// Gate_Title has the same footprint as the title icon, as Gate_Avatar has the avatar's.
-		PointTwo=Instantiate(colliderObject, ctrpixelo + new Vector3(cvsxo/-2-0.6f,1.5f,-0.5f), Quaternion.identity) as GameObject;
-		PointTwo.transform.localScale = new Vector3(cvsxo-1.2f,3,1);
-		PointTwo.name = "Gate_Title";
+		GateTitle=Instantiate(colliderObject, topRightCorner + new Vector3(viewSizeX/-2-0.6f,1.5f,-0.5f), Quaternion.identity) as GameObject;
+		GateTitle.transform.localScale = new Vector3(viewSizeX-1.2f,3,1);
+		GateTitle.name = "Gate_Title";
 
 		// Gate_Right spans z -1.2 to -6.0, continuing the right edge below Gate_Avatar, which
 		// spans -1.2 to 0.
-		PointFive=Instantiate(colliderObject, ctrpixelo + new Vector3(-0.5f, 1.5f,-3.6f), Quaternion.identity) as GameObject;
-		PointFive.transform.localScale = new Vector3(1,3,4.8f);
-		PointFive.name = "Gate_Right";
+		GateRight=Instantiate(colliderObject, topRightCorner + new Vector3(-0.5f, 1.5f,-3.6f), Quaternion.identity) as GameObject;
+		GateRight.transform.localScale = new Vector3(1,3,4.8f);
+		GateRight.name = "Gate_Right";
 		
-		// Gate_Left sits just outside the left edge: it is 1 wide and centred cvsxo + 0.5 left of
-		// the corner.
-		PointSix=Instantiate(colliderObject, ctrpixelo + new Vector3(-1*cvsxo-0.5f, 1.5f, -3), Quaternion.identity) as GameObject;
-		PointSix.transform.localScale = new Vector3(1,3,6);
-		PointSix.name = "Gate_Left";
+		// Gate_Left sits just outside the left edge: it is 1 wide and centred viewSizeX + 0.5 left
+		// of the corner.
+		GateLeft=Instantiate(colliderObject, topRightCorner + new Vector3(-1*viewSizeX-0.5f, 1.5f, -3), Quaternion.identity) as GameObject;
+		GateLeft.transform.localScale = new Vector3(1,3,6);
+		GateLeft.name = "Gate_Left";
 		
-		PointThree=Instantiate(colliderObject, ctrpixelo + new Vector3(cvsxo/-2-0.5f, 1.5f, cvszo*-1+0.5f), Quaternion.identity) as GameObject;
-		PointThree.transform.localScale = new Vector3(cvsxo-1,3,1);
-		PointThree.name = "Gate_Bottom";
+		GateBottom=Instantiate(colliderObject, topRightCorner + new Vector3(viewSizeX/-2-0.5f, 1.5f, viewSizeZ*-1+0.5f), Quaternion.identity) as GameObject;
+		GateBottom.transform.localScale = new Vector3(viewSizeX-1,3,1);
+		GateBottom.name = "Gate_Bottom";
 		
-		// Top and Base are cvsxo + 1 wide so they reach over both side walls, and cvszo deep so
-		// they cover the full screen height.
-		PointFour=Instantiate(colliderObject, ctrpixelo + new Vector3(cvsxo/-2-0.5f,  3.5f, -(cvszo/2.0f)), Quaternion.identity) as GameObject;
-		PointFour.transform.localScale = new Vector3(cvsxo+1,1,cvszo);
-		PointFour.name = "Gate_Top";
+		// Top and Base are viewSizeX + 1 wide so they reach over both side walls, and viewSizeZ deep
+		// so they cover the full screen height.
+		GateTop=Instantiate(colliderObject, topRightCorner + new Vector3(viewSizeX/-2-0.5f,  3.5f, -(viewSizeZ/2.0f)), Quaternion.identity) as GameObject;
+		GateTop.transform.localScale = new Vector3(viewSizeX+1,1,viewSizeZ);
+		GateTop.name = "Gate_Top";
 
-		PointSeven=Instantiate(colliderObject, ctrpixelo + new Vector3(cvsxo/-2-0.5f, -0.5f,-(cvszo/2.0f)), Quaternion.identity) as GameObject;
-		PointSeven.transform.localScale = new Vector3(cvsxo+1,1,cvszo);
-		PointSeven.name = "Gate_Base";
+		GateBase=Instantiate(colliderObject, topRightCorner + new Vector3(viewSizeX/-2-0.5f, -0.5f,-(viewSizeZ/2.0f)), Quaternion.identity) as GameObject;
+		GateBase.transform.localScale = new Vector3(viewSizeX+1,1,viewSizeZ);
+		GateBase.name = "Gate_Base";
 
 	}
 
 	void PlaceDice(){
 		//For Camera ortho
-		float cvsxo;// Center View Size x
-		float cvszo;// Center View Size z
-		Vector3 ctrpixelo;
+		float viewSizeX;// the view's span along x
+		float viewSizeZ;// the view's span along z
+		Vector3 topRightCorner;
 		
 		//Screen dimentions ortho
-		cvsxo=(guiCamera.ScreenToWorldPoint(new Vector3(guiCamera.pixelWidth,guiCamera.pixelHeight,4))
+		viewSizeX=(guiCamera.ScreenToWorldPoint(new Vector3(guiCamera.pixelWidth,guiCamera.pixelHeight,4))
 			 -guiCamera.ScreenToWorldPoint(new Vector3(0,0,4))).x;
-		cvszo=(guiCamera.ScreenToWorldPoint(new Vector3(guiCamera.pixelWidth,guiCamera.pixelHeight,4))
+		viewSizeZ=(guiCamera.ScreenToWorldPoint(new Vector3(guiCamera.pixelWidth,guiCamera.pixelHeight,4))
 			 -guiCamera.ScreenToWorldPoint(new Vector3(0,0,4))).z;
-		ctrpixelo=guiCamera.ScreenToWorldPoint(new Vector3(guiCamera.pixelWidth,guiCamera.pixelHeight,4));
+		topRightCorner=guiCamera.ScreenToWorldPoint(new Vector3(guiCamera.pixelWidth,guiCamera.pixelHeight,4));
 
 
 
 
 		//dice stuff
-		GameObject D20pos;
-		GameObject D8pos;
-		GameObject D4pos;
+		GameObject D20Clone;
+		GameObject D8Clone;
+		GameObject D4Clone;
 		
-		// Dice sit 1.5 above the bottom edge, at 1/6, 3/6 and 5/6 of (cvsxo - 1) measured from the
-		// left edge. With cvsxo = 10 the x offsets are -8.5, -5.5 and -2.5.
-		D20pos=Instantiate(D20, ctrpixelo + new Vector3((cvsxo-1)/6-cvsxo,1,-(cvszo-1.5f)), Quaternion.identity) as GameObject;
-		D8pos=Instantiate(D8, ctrpixelo + new Vector3(3*(cvsxo-1)/6-cvsxo,1,-(cvszo-1.5f)), Quaternion.identity) as GameObject;
-		D4pos=Instantiate(D4, ctrpixelo + new Vector3(5*(cvsxo-1)/6-cvsxo,1,-(cvszo-1.5f)), Quaternion.identity) as GameObject;
+		// Dice sit 1.5 above the bottom edge, at 1/6, 3/6 and 5/6 of (viewSizeX - 1) measured from
+		// the left edge. With viewSizeX = 10 the x offsets are -8.5, -5.5 and -2.5.
+		D20Clone=Instantiate(D20, topRightCorner + new Vector3((viewSizeX-1)/6-viewSizeX,1,-(viewSizeZ-1.5f)), Quaternion.identity) as GameObject;
+		D8Clone=Instantiate(D8, topRightCorner + new Vector3(3*(viewSizeX-1)/6-viewSizeX,1,-(viewSizeZ-1.5f)), Quaternion.identity) as GameObject;
+		D4Clone=Instantiate(D4, topRightCorner + new Vector3(5*(viewSizeX-1)/6-viewSizeX,1,-(viewSizeZ-1.5f)), Quaternion.identity) as GameObject;
 	}
 }

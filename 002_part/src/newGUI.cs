@@ -33,41 +33,41 @@ public class newGUI : MonoBehaviour {
 
 	void PlaceGUI () {
 		//For Camera ortho
-		float cvsxo;// Center View Size x
-		float cvszo;// Center View Size z
-		Vector3 ctrpixelo;
+		float viewSizeX;// the view's span along x
+		float viewSizeZ;// the view's span along z
+		Vector3 topRightCorner;
 		
 		//For Camera perspecive
-		Vector3 YawLeftPoint;
+		Vector3 ButtonPoint;
 		
 		//Screen dimentions ortho
-		cvsxo=(guiCamera.ScreenToWorldPoint(new Vector3(guiCamera.pixelWidth,guiCamera.pixelHeight,4))
+		viewSizeX=(guiCamera.ScreenToWorldPoint(new Vector3(guiCamera.pixelWidth,guiCamera.pixelHeight,4))
 			   -guiCamera.ScreenToWorldPoint(new Vector3(0,0,4))).x;
-		cvszo=(guiCamera.ScreenToWorldPoint(new Vector3(guiCamera.pixelWidth,guiCamera.pixelHeight,4))
+		viewSizeZ=(guiCamera.ScreenToWorldPoint(new Vector3(guiCamera.pixelWidth,guiCamera.pixelHeight,4))
 			   -guiCamera.ScreenToWorldPoint(new Vector3(0,0,4))).z;
-		ctrpixelo=guiCamera.ScreenToWorldPoint(new Vector3(guiCamera.pixelWidth,guiCamera.pixelHeight,4));
+		topRightCorner=guiCamera.ScreenToWorldPoint(new Vector3(guiCamera.pixelWidth,guiCamera.pixelHeight,4));
 		
 		
 		////////////////////////ICONS
-		YawLeftPoint = ctrpixelo + new Vector3(-cvsxo + 0.5f,1,-cvszo+0.5f);
-		YawLeft = Instantiate(buttonPlane, YawLeftPoint, Quaternion.identity) as GameObject;
+		ButtonPoint = topRightCorner + new Vector3(-viewSizeX + 0.5f,1,-viewSizeZ+0.5f);
+		YawLeft = Instantiate(buttonPlane, ButtonPoint, Quaternion.identity) as GameObject;
 		// All the clones come from buttonPlane, so their names are what tells them apart.
 		YawLeft.name = "YawLeft";
 
-		YawLeftPoint = ctrpixelo + new Vector3(-cvsxo/2-0.6f,1,-0.5f);
-		YawRight = Instantiate(buttonPlane, YawLeftPoint, Quaternion.identity) as GameObject;
+		ButtonPoint = topRightCorner + new Vector3(-viewSizeX/2-0.6f,1,-0.5f);
+		YawRight = Instantiate(buttonPlane, ButtonPoint, Quaternion.identity) as GameObject;
 		YawRight.name = "YawRight";
 
-		YawLeftPoint = ctrpixelo + new Vector3(-0.5f,1,-5.6f);
-		Accel = Instantiate(buttonPlane, YawLeftPoint, Quaternion.identity) as GameObject;
+		ButtonPoint = topRightCorner + new Vector3(-0.5f,1,-5.6f);
+		Accel = Instantiate(buttonPlane, ButtonPoint, Quaternion.identity) as GameObject;
 		Accel.name = "Accel";
 
-		YawLeftPoint = ctrpixelo + new Vector3(-0.5f,1,-4.6f);
-		Break = Instantiate(buttonPlane, YawLeftPoint, Quaternion.identity) as GameObject;
+		ButtonPoint = topRightCorner + new Vector3(-0.5f,1,-4.6f);
+		Break = Instantiate(buttonPlane, ButtonPoint, Quaternion.identity) as GameObject;
 		Break.name = "Break";
 
-		YawLeftPoint = ctrpixelo + new Vector3(-0.5f,1,-3.6f);
-		Fire = Instantiate(buttonPlane, YawLeftPoint, Quaternion.identity) as GameObject;
+		ButtonPoint = topRightCorner + new Vector3(-0.5f,1,-3.6f);
+		Fire = Instantiate(buttonPlane, ButtonPoint, Quaternion.identity) as GameObject;
 		Fire.name = "Fire";
 	}
 }
