@@ -86,9 +86,9 @@ public class landscapeTest : MonoBehaviour {
 	
 	void AddObjects(){
 		if (Input.touchCount > 0) { //If there is any kind of touch on the screen
-			Touch totalView = Input.GetTouch (0);
+			Touch touch = Input.GetTouch (0);
 
-			if(totalView.phase == TouchPhase.Began){
+			if(touch.phase == TouchPhase.Began){
 				Ray rayPoint = Camera.main.ScreenPointToRay (Input.GetTouch (0).position);
 				RaycastHit hit;
 				
